@@ -31,7 +31,7 @@ public static class Program {
 		new GameObject("motherShip").AddComponent<motherShipBehaviour>();
 	}
 
-	static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
+	public static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
 
 	// Arguments: "up" levels up, "hit" is a collision, a number runs that many seconds.
 	public static void Main(string[] args) {

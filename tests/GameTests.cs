@@ -31,8 +31,6 @@ public class GameTests {
 		}
 	}
 
-	static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
-
 	static (float, float) Delays() => (FloatingObstaclesSpawner.minSpawnDelay, FloatingObstaclesSpawner.maxSpawnDelay);
 
 	[Fact]
@@ -68,11 +66,11 @@ public class GameTests {
 		Up();
 		Up();
 		Engine.Run(3f);
-		Assert.NotEqual(0, Count("Enemy"));
+		Assert.NotEqual(0, Program.Count("Enemy"));
 		Hit(2);
 		Assert.Equal((3, 1), (motherShipBehaviour.activeStage, motherShipBehaviour.lives));
 		Hit(1);
-		Assert.Equal((2, 3, 0), (motherShipBehaviour.activeStage, motherShipBehaviour.lives, Count("Enemy")));
+		Assert.Equal((2, 3, 0), (motherShipBehaviour.activeStage, motherShipBehaviour.lives, Program.Count("Enemy")));
 		Assert.False(JellyObstaclesSpawner.isStage3);
 		Hit(3);
 		Assert.Equal(1, motherShipBehaviour.activeStage);
@@ -85,7 +83,7 @@ public class GameTests {
 	[Fact]
 	public void WavesDropRingsAtTheHeroInStage2() {
 		Engine.Run(3f);
-		Assert.Equal(0, Count("Ring"));
+		Assert.Equal(0, Program.Count("Ring"));
 		Up();
 		Frame();
 		var ring = Assert.Single(GameObject.FindGameObjectsWithTag("Ring"));
@@ -93,7 +91,7 @@ public class GameTests {
 		Assert.Equal(new Vector3(-90, 0, 0), ring.transform.rotation.eulerAngles);
 		Assert.True(GameObject.Find("wave_gen").GetComponent<AudioSource>().isPlaying);
 		Engine.Run(2.1f);
-		Assert.Equal(2, Count("Ring"));
+		Assert.Equal(2, Program.Count("Ring"));
 	}
 
 	[Fact]
@@ -102,10 +100,10 @@ public class GameTests {
 		var times = new List<float>();
 		for (int frame = 0; frame < 1500; frame++) {
 			Frame();
-			if (Count("Obstacle") > times.Count) times.Add(Time.time);
+			if (Program.Count("Obstacle") > times.Count) times.Add(Time.time);
 		}
 		Assert.True(times.Count > 2);
 		for (int i = 1; i < times.Count; i++) Assert.True(times[i] - times[i - 1] >= 5f);
-		Assert.Equal(0, Count("Enemy"));
+		Assert.Equal(0, Program.Count("Enemy"));
 	}
 }

@@ -33,7 +33,6 @@ public static class Program {
 
 	public static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
 
-	// Arguments: "up" levels up, "hit" is a collision, a number runs that many seconds.
 	public static void Main(string[] args) {
 		BuildSplash();
 		while (Application.loadedLevelName != "MainMenu") Engine.Run(Time.deltaTime);

@@ -86,6 +86,8 @@ public class motherShipBehaviour : MonoBehaviour {
             }
 
             JellyObstaclesSpawner.isStage3 = false;
+            FloatingObstaclesSpawner.minSpawnDelay = 5f;
+            FloatingObstaclesSpawner.maxSpawnDelay = 7f;
             activeStage--;
             
         }

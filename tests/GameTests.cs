@@ -72,6 +72,7 @@ public class GameTests {
 		Hit(1);
 		Assert.Equal((2, 3, 0), (motherShipBehaviour.activeStage, motherShipBehaviour.lives, Program.Count("Enemy")));
 		Assert.False(JellyObstaclesSpawner.isStage3);
+		Assert.Equal((5f, 7f), Delays());
 		Hit(3);
 		Assert.Equal(1, motherShipBehaviour.activeStage);
 		Assert.NotNull(GameObject.Find("glow1"));

@@ -13,7 +13,7 @@ public class motherShipBehaviour : MonoBehaviour {
     private GameObject wavesOfChuj;
     private GameObject playerMask;
 
-    private GameObject _stage;
+    private GameObject hero;
     private GameObject glow1;
     private GameObject glow2;
     private GameObject jellySpawner;
@@ -36,7 +36,7 @@ public class motherShipBehaviour : MonoBehaviour {
         activateStage1(true);
 
         // Looked up after activateStage1(true), since Find only returns active objects.
-        _stage = GameObject.Find("hero");
+        hero = GameObject.Find("hero");
         glow1 = GameObject.Find("glow1");
         jellySpawner = GameObject.Find("JellyObstaclesSpawner");
         glow2 = GameObject.Find("glow2");
@@ -63,8 +63,8 @@ public class motherShipBehaviour : MonoBehaviour {
             activateStage3(true);
             // Found again after the stage switch so the now active hero is used, placed at the
             // last cached position.
-            _stage = GameObject.Find("hero");
-            _stage.transform.position = new Vector3(_x, _y, stage1.transform.position.z);
+            hero = GameObject.Find("hero");
+            hero.transform.position = new Vector3(_x, _y, stage1.transform.position.z);
 
             activeStage++;
             FloatingObstaclesSpawner.minSpawnDelay = 3f;
@@ -77,8 +77,8 @@ public class motherShipBehaviour : MonoBehaviour {
             activateStage1(true);
             activateStage2(true);
 
-            _stage = GameObject.Find("hero");
-            _stage.transform.position = new Vector3(_x, _y, stage1.transform.position.z);
+            hero = GameObject.Find("hero");
+            hero.transform.position = new Vector3(_x, _y, stage1.transform.position.z);
             GameObject[] gos = GameObject.FindGameObjectsWithTag("Enemy");
             foreach (GameObject  go in gos)
             {
@@ -132,8 +132,8 @@ public class motherShipBehaviour : MonoBehaviour {
     void Update ()
         {
         // Cached each frame so stateChange can carry the hero position into the next stage.
-        _x = _stage.transform.position.x;
-        _y = _stage.transform.position.y;
+        _x = hero.transform.position.x;
+        _y = hero.transform.position.y;
         if (collided)
         {
             print("#####################  Collision! #####################");

@@ -147,8 +147,7 @@ public class motherShipBehaviour : MonoBehaviour {
                 if (activeStage == 1)
                 {
                     print("end of game");
-					EndGame game = GameObject.Find("EndGame").GetComponent<EndGame>();
-					game.finishHim();
+					GameObject.Find("EndGame").GetComponent<EndGame>().finishHim();
                 }
                 stateChange(false);
             }
